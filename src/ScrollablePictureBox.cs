@@ -74,11 +74,11 @@ namespace TachoChartViewer
 				// The position is clamped so it cannot run past the ends. Otherwise a reverse drag
 				// would first have to unwind the excess.
 				scrollPosition.X = Math.Min(scrollPosition.X,
-					panel.HorizontalScroll.Maximum);
+					panel.HorizontalScroll.Maximum - panel.HorizontalScroll.LargeChange + 1);
 				scrollPosition.X = Math.Max(scrollPosition.X,
 					panel.HorizontalScroll.Minimum);
 				scrollPosition.Y = Math.Min(scrollPosition.Y,
-					panel.VerticalScroll.Maximum);
+					panel.VerticalScroll.Maximum - panel.VerticalScroll.LargeChange + 1);
 				scrollPosition.Y = Math.Max(scrollPosition.Y,
 					panel.VerticalScroll.Minimum);
 				panel.AutoScrollPosition = scrollPosition;

@@ -25,11 +25,9 @@ namespace TachoChartViewer
 
             // The title's font is copied before every control gets the standard font. The copy is
             // then set back on the title alone.
-            using (Font boldFont = (Font)applicationTitle.Font.Clone())
-            {
-                FontHelper.UseStandardFont(Controls);
-                applicationTitle.Font = boldFont;
-            }
+            Font boldFont = (Font)applicationTitle.Font.Clone();
+            FontHelper.UseStandardFont(Controls);
+            applicationTitle.Font = boldFont;
 
             applicationTitle.Text = ApplicationInfo.Title;
 
