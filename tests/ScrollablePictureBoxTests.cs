@@ -34,10 +34,15 @@ namespace TachoChartViewer.Tests
 			form.Dispose();
 		}
 
-		void Mouse(string method, MouseButtons button, int x, int y)
+		void Raise(string method, EventArgs e)
 		{
 			typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance)
-				.Invoke(pictureBox, new object[] { new MouseEventArgs(button, 1, x, y, 0) });
+				.Invoke(pictureBox, new object[] { e });
+		}
+
+		void Mouse(string method, MouseButtons button, int x, int y)
+		{
+			Raise(method, new MouseEventArgs(button, 1, x, y, 0));
 		}
 
 		Point Scrolled
@@ -56,8 +61,7 @@ namespace TachoChartViewer.Tests
 			Assert.AreEqual(Cursors.Default, scrollablePictureBox.Cursor);
 
 			Mouse("OnMouseDown", MouseButtons.Left, 100, 100);
-			typeof(Control).GetMethod("OnMouseLeave", BindingFlags.NonPublic | BindingFlags.Instance)
-				.Invoke(pictureBox, new object[] { EventArgs.Empty });
+			Raise("OnMouseLeave", EventArgs.Empty);
 			Assert.AreEqual(Cursors.Default, scrollablePictureBox.Cursor);
 		}
 

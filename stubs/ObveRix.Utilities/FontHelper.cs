@@ -1,5 +1,4 @@
 // Stands in for the maker's utility library: only the members TachoChartViewer calls.
-using System;
 using System.Drawing;
 using System.Windows.Forms;
 
