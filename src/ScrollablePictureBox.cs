@@ -56,6 +56,7 @@ namespace TachoChartViewer
 		private void pictureBox_MouseDown(object sender, MouseEventArgs e)
 		{
 			clickPosition = e.Location;
+			scrollPosition = new Point(-panel.AutoScrollPosition.X, -panel.AutoScrollPosition.Y);
 			if (e.Button == MouseButtons.Left)
 			{
 				this.Cursor = Cursors.SizeAll;

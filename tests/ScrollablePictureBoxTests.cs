@@ -60,7 +60,10 @@ namespace TachoChartViewer.Tests
 			Mouse("OnMouseUp", MouseButtons.Left, 90, 80);
 			Assert.AreEqual(Cursors.Default, scrollablePictureBox.Cursor);
 
+			panel.AutoScrollPosition = new Point(200, 100);
 			Mouse("OnMouseDown", MouseButtons.Left, 100, 100);
+			Mouse("OnMouseMove", MouseButtons.Left, 90, 90);
+			Assert.AreEqual(new Point(210, 110), Scrolled);
 			Raise("OnMouseLeave", EventArgs.Empty);
 			Assert.AreEqual(Cursors.Default, scrollablePictureBox.Cursor);
 		}
@@ -70,9 +73,7 @@ namespace TachoChartViewer.Tests
 		{
 			Mouse("OnMouseDown", MouseButtons.Left, 100, 100);
 			Mouse("OnMouseMove", MouseButtons.Left, -2000, -2000);
-			Mouse("OnMouseUp", MouseButtons.Left, -2000, -2000);
 			Point end = Scrolled;
-			Mouse("OnMouseDown", MouseButtons.Left, 100, 100);
 			Mouse("OnMouseMove", MouseButtons.Left, 200, 150);
 			Assert.AreEqual(new Point(end.X - 100, end.Y - 50), Scrolled);
 		}
