@@ -196,7 +196,7 @@ namespace TachoChartViewer
 					uniqueAssemblies.Add(asm.Name, asm.Name);
 					sortedAssemblies.Add(asm);
 
-					if (asm.Name.StartsWith(ApplicationInfo.AssemblyName)|asm.Name.StartsWith(ApplicationInfo.CompanyName))
+					if (asm.Name.StartsWith(ApplicationInfo.AssemblyName) || asm.Name.StartsWith(ApplicationInfo.CompanyName))
 						foreach (AssemblyName name in asm.Assembly.GetReferencedAssemblies())
 							assemblies.Push(new Info(Assembly.ReflectionOnlyLoad(name.FullName), asm.Level + 1));
 				}
